@@ -1,0 +1,76 @@
+using System;
+using System.IO;
+using SelveRa.ViewModel;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+using XFComponents.Ext;
+
+namespace SelveRa.View
+{
+	[XamlCompilation(XamlCompilationOptions.Compile)]
+	public partial class WebView : ContentPage
+	{
+		private readonly PopupManager _popupManager;
+
+		public WebView ()
+		{
+			InitializeComponent ();
+			BindingContext = new WebViewModel();
+			_popupManager = DependencyService.Get<PopupManager>();
+		}
+
+		/// <summary>
+		/// Returning true consumes the hardware back press, so the page is never popped and the
+		/// portal cannot be left this way.
+		/// </summary>
+		protected override bool OnBackButtonPressed()
+		{
+			return true;
+		}
+
+		private void WebViewUi_Navigating(object sender, WebNavigatingEventArgs e)
+		{
+			var nomeDaPagina = Path.GetExtension(e.Url);
+			if (e.Url.Contains("biblioteca"))
+			{
+				e.Cancel = true;
+
+				var url = $"https://www.portalhost.example/valrozo/biblioteca/";
+				AbrirPaginaNoNavegador(url);
+			}
+
+			// Office files and any URL outside portalhost are intercepted, unless the URL contains
+			// "navigation.to". A library URL also reaches this test after redirecting.
+			if (nomeDaPagina == ".pdf" || nomeDaPagina == ".doc" || nomeDaPagina == ".docx" || nomeDaPagina == ".ppt" ||
+				nomeDaPagina == ".pptx" || nomeDaPagina == ".xls" || nomeDaPagina == ".xlsx" || !e.Url.Contains("portalhost"))
+			{
+				if (!e.Url.Contains("navigation.to"))
+				{
+					e.Cancel = true;
+					// Portal office documents open in the in-app viewer; PDFs, media and external
+					// links go to the device browser.
+					if (e.Url.Contains("portalhost") && (nomeDaPagina != ".mp3" && nomeDaPagina != ".mp4" && nomeDaPagina != ".ogg" &&
+						nomeDaPagina != ".avi" && nomeDaPagina != ".mov" && nomeDaPagina != ".pdf"))
+					{
+						Navigation.PushAsync(new PdfViewer(e.Url));
+					}
+					else
+					{
+						AbrirPaginaNoNavegador(e.Url);
+					}
+				}
+			}
+		}
+
+		private void WebViewUi_OnNavigated(object sender, WebNavigatedEventArgs e)
+		{
+			// Popups are closed after each completed navigation.
+			_popupManager.CloseAllPopup();
+		}
+
+		private async void AbrirPaginaNoNavegador(string url)
+		{
+			Device.OpenUri(new Uri(url));
+		}
+	}
+}
