@@ -15,7 +15,7 @@ using Xunit;
 // with its own local data folder.
 public abstract class TesteDoApp
 {
-    private static readonly string Portal = IniciarPortal();
+    protected static readonly string Portal = IniciarPortal();
 
     protected readonly App App;
 

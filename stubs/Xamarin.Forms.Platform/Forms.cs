@@ -37,7 +37,40 @@ namespace Xamarin.Forms
 
         private class RecursosDoSistema : ISystemResourcesProvider
         {
-            public IResourceDictionary GetSystemResources() => new ResourceDictionary();
+            // Asked for by each Application as its first page is set; from then on the screen shows
+            // its MainPage, so that page's alerts reach the console.
+            public IResourceDictionary GetSystemResources()
+            {
+                var app = Application.Current;
+                app.PropertyChanged += (s, e) =>
+                {
+                    if (e.PropertyName == nameof(Application.MainPage))
+                        app.MainPage.IsPlatformEnabled = true;
+                };
+                return new ResourceDictionary();
+            }
+        }
+
+        // The app's private storage (Xamarin.Forms keeps its image cache there), in the local data folder.
+        private class Armazenamento : IIsolatedStorageFile
+        {
+            private static string Caminho(string path) =>
+                Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), path);
+
+            public Task CreateDirectoryAsync(string path) => Task.FromResult(Directory.CreateDirectory(Caminho(path)));
+
+            public Task<bool> GetDirectoryExistsAsync(string path) => Task.FromResult(Directory.Exists(Caminho(path)));
+
+            public Task<bool> GetFileExistsAsync(string path) => Task.FromResult(File.Exists(Caminho(path)));
+
+            public Task<DateTimeOffset> GetLastWriteTimeAsync(string path) =>
+                Task.FromResult<DateTimeOffset>(File.GetLastWriteTime(Caminho(path)));
+
+            public Task<Stream> OpenFileAsync(string path, FileMode mode, FileAccess access) =>
+                Task.FromResult<Stream>(File.Open(Caminho(path), mode, access));
+
+            public Task<Stream> OpenFileAsync(string path, FileMode mode, FileAccess access, FileShare share) =>
+                Task.FromResult<Stream>(File.Open(Caminho(path), mode, access, share));
         }
 
         private class Telefone : IPlatformServices
@@ -77,7 +110,7 @@ namespace Xamarin.Forms
 
             public Task<Stream> GetStreamAsync(Uri uri, CancellationToken cancellationToken) => throw new NotSupportedException();
 
-            public IIsolatedStorageFile GetUserStoreForApplication() => throw new NotSupportedException();
+            public IIsolatedStorageFile GetUserStoreForApplication() => new Armazenamento();
 
             public void QuitApplication() => throw new NotSupportedException();
 
