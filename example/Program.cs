@@ -10,3 +10,6 @@ if (args.Length > 0)
 var app = new App();
 app.SendStart();
 Console.WriteLine($"Página exibida: {app.MainPage.GetType().Name}");
+if (app.MainPage.BindingContext is SelecionarUsuarioViewModel tela)
+    foreach (var usuario in tela.ListaUsuariosCadastrados)
+        Console.WriteLine($"  {usuario.Nome} ({usuario.Tipo}), {usuario.Badge} notificações");
