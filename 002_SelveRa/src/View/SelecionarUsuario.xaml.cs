@@ -15,7 +15,7 @@ namespace SelveRa.View
             InitializeComponent();
             // The red notice appears only when the server address contains "dev"; otherwise the
             // label stays empty.
-            if ("https://www.cloudhost.example/portal/".Contains("dev"))
+            if (ViewModelBase.URL.Contains("dev"))
                 verificadorModoDev.Text = "Você está em modo de desenvolvimento!";
             BindingContext = new SelecionarUsuarioViewModel();
         }
