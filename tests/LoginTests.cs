@@ -1,4 +1,5 @@
 using System.Threading.Tasks;
+using Rg.Plugins.Popup;
 using SelveRa;
 using SelveRa.Helpers;
 using SelveRa.Models;
@@ -57,8 +58,10 @@ public class LoginTests : TesteDoApp
 
         var http = DependencyService.Get<HttpClientHelper>();
         http.Session = "desconhecida";
+        PopupNavigation.PopupStack.Clear();
         App.SendResume();
-        await Esperar(() => App.MainPage is SelecionarUsuario);
+        await Esperar(() => PopupNavigation.PopupStack.Count == 0);
+        Assert.IsType<SelecionarUsuario>(App.MainPage);
         Assert.Equal("", http.Session);
     }
 }

@@ -6,6 +6,7 @@ using SelveRa.Models;
 using SelveRa.View;
 using System;
 using System.Net.Http;
+using System.Threading.Tasks;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using XFComponents.Ext;
@@ -49,11 +50,11 @@ namespace SelveRa
             if (MainPage.GetType() == typeof(MasterPageView))
             {
                 await _popupManager.LoadingPopup("Carregando...");
-                CheckLogin();
+                await CheckLogin();
                 _popupManager.ClosePopup();
             }
         }
-        private async void CheckLogin()
+        private async Task CheckLogin()
         {
             var ret = await _httpClientHelper.ValidarSession();
             

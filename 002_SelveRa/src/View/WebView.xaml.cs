@@ -37,10 +37,11 @@ namespace SelveRa.View
 
 				var url = $"https://www.portalhost.example/valrozo/biblioteca/";
 				AbrirPaginaNoNavegador(url);
+				return;
 			}
 
 			// Office files and any URL outside portalhost are intercepted, unless the URL contains
-			// "navigation.to". A library URL also reaches this test after redirecting.
+			// "navigation.to".
 			if (nomeDaPagina == ".pdf" || nomeDaPagina == ".doc" || nomeDaPagina == ".docx" || nomeDaPagina == ".ppt" ||
 				nomeDaPagina == ".pptx" || nomeDaPagina == ".xls" || nomeDaPagina == ".xlsx" || !e.Url.Contains("portalhost"))
 			{
