@@ -58,7 +58,6 @@ public class LoginTests : TesteDoApp
 
         var http = DependencyService.Get<HttpClientHelper>();
         http.Session = "desconhecida";
-        PopupNavigation.PopupStack.Clear();
         App.SendResume();
         await Esperar(() => PopupNavigation.PopupStack.Count == 0);
         Assert.IsType<SelecionarUsuario>(App.MainPage);
