@@ -61,8 +61,7 @@ namespace SelveRa
             // Zero means the session expired.
             if (ret.Equals(0))
             {
-                var u = new SelecionarUsuario();
-                MainPage = u;
+                MainPage = new SelecionarUsuario();
                 _httpClientHelper.Session = "";
             }
         }
