@@ -9,7 +9,7 @@ namespace SelveRa.View
         
         public MasterPageView()
         {
-            NavigationPage MainPage = new NavigationPage(
+            NavigationPage detalhe = new NavigationPage(
                 new WebView())
             {
                 BarBackgroundColor = Color.FromHex("#8F343B"),
@@ -18,7 +18,7 @@ namespace SelveRa.View
             };
 
             Master = new MasterMenu();
-            Detail = MainPage;
+            Detail = detalhe;
 
             // The XAML declares no content, so calling this last keeps the Master and Detail set
             // above.
