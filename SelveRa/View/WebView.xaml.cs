@@ -30,28 +30,27 @@ namespace SelveRa.View
 
 		private void WebViewUi_Navigating(object sender, WebNavigatingEventArgs e)
 		{
-			var nomeDaPagina = Path.GetExtension(e.Url);
+			var extensao = Path.GetExtension(e.Url);
 			if (e.Url.Contains("biblioteca"))
 			{
 				e.Cancel = true;
 
-				var url = $"https://www.portalhost.example/valrozo/biblioteca/";
-				AbrirPaginaNoNavegador(url);
+				AbrirPaginaNoNavegador("https://www.portalhost.example/valrozo/biblioteca/");
 				return;
 			}
 
 			// Office files and any URL outside portalhost are intercepted, unless the URL contains
 			// "navigation.to".
-			if (nomeDaPagina == ".pdf" || nomeDaPagina == ".doc" || nomeDaPagina == ".docx" || nomeDaPagina == ".ppt" ||
-				nomeDaPagina == ".pptx" || nomeDaPagina == ".xls" || nomeDaPagina == ".xlsx" || !e.Url.Contains("portalhost"))
+			if (extensao == ".pdf" || extensao == ".doc" || extensao == ".docx" || extensao == ".ppt" ||
+				extensao == ".pptx" || extensao == ".xls" || extensao == ".xlsx" || !e.Url.Contains("portalhost"))
 			{
 				if (!e.Url.Contains("navigation.to"))
 				{
 					e.Cancel = true;
 					// Portal office documents open in the in-app viewer; PDFs, media and external
 					// links go to the device browser.
-					if (e.Url.Contains("portalhost") && (nomeDaPagina != ".mp3" && nomeDaPagina != ".mp4" && nomeDaPagina != ".ogg" &&
-						nomeDaPagina != ".avi" && nomeDaPagina != ".mov" && nomeDaPagina != ".pdf"))
+					if (e.Url.Contains("portalhost") && (extensao != ".mp3" && extensao != ".mp4" && extensao != ".ogg" &&
+						extensao != ".avi" && extensao != ".mov" && extensao != ".pdf"))
 					{
 						Navigation.PushAsync(new PdfViewer(e.Url));
 					}
